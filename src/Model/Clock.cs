@@ -1,0 +1,219 @@
+using System.Collections.ObjectModel;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace MedicalReport.Model
+{
+    /// <summary>
+    /// One joint's disc position on a clock face. At most two hours are checked at once, and they
+    /// sit in Data in the order they were checked.
+    /// </summary>
+    public class Clock
+    {
+        /// <summary>
+        /// The positions from one to five o'clock are stored as hours 13 to 17. This makes them
+        /// sort after 12, and GetDiagnosis and ToString depend on that order.
+        /// </summary>
+        private Hours _isOne = new() { Hour = 13, IsCheck = false };
+        private Hours _isTwo = new() { Hour = 14, IsCheck = false };
+        private Hours _isThree = new() { Hour = 15, IsCheck = false };
+        private Hours _isFour = new() { Hour = 16, IsCheck = false };
+        private Hours _isFive = new() { Hour = 17, IsCheck = false };
+
+        public bool IsOne
+        {
+            get => _isOne.IsCheck;
+            set
+            {
+                _isOne.IsCheck = value;
+                Add(_isOne);
+            }
+        }
+        public bool IsTwo
+        {
+            get => _isTwo.IsCheck;
+            set
+            {
+                _isTwo.IsCheck = value;
+                Add(_isTwo);
+            }
+        }
+        public bool IsThree
+        {
+            get => _isThree.IsCheck;
+            set
+            {
+                _isThree.IsCheck = value;
+                Add(_isThree);
+            }
+        }
+        public bool IsFour
+        {
+            get => _isFour.IsCheck;
+            set
+            {
+                _isFour.IsCheck = value;
+                Add(_isFour);
+            }
+        }
+        public bool IsFive
+        {
+            get => _isFive.IsCheck;
+            set
+            {
+                _isFive.IsCheck = value;
+                Add(_isFive);
+            }
+        }
+        private Hours _isSix = new() { Hour = 6, IsCheck = false };
+        private Hours _isSeven = new() { Hour = 7, IsCheck = false };
+        private Hours _isEight = new() { Hour = 8, IsCheck = false };
+        private Hours _isNine = new() { Hour = 9, IsCheck = false };
+        private Hours _isTen = new() { Hour = 10, IsCheck = false };
+        private Hours _isEleven = new() { Hour = 11, IsCheck = false };
+        private Hours _isTwelve = new() { Hour = 12, IsCheck = false };
+        public bool IsSix
+        {
+            get => _isSix.IsCheck;
+            set
+            {
+                _isSix.IsCheck = value;
+                Add(_isSix);
+            }
+        }
+        public bool IsSeven
+        {
+            get => _isSeven.IsCheck;
+            set
+            {
+                _isSeven.IsCheck = value;
+                Add(_isSeven);
+            }
+        }
+        public bool IsEight
+        {
+            get => _isEight.IsCheck;
+            set
+            {
+                _isEight.IsCheck = value;
+                Add(_isEight);
+            }
+        }
+        public bool IsNine
+        {
+            get => _isNine.IsCheck;
+            set
+            {
+                _isNine.IsCheck = value;
+                Add(_isNine);
+            }
+        }
+        public bool IsTen
+        {
+            get => _isTen.IsCheck;
+            set
+            {
+                _isTen.IsCheck = value;
+                Add(_isTen);
+            }
+        }
+        public bool IsEleven
+        {
+            get => _isEleven.IsCheck;
+            set
+            {
+                _isEleven.IsCheck = value;
+                Add(_isEleven);
+            }
+        }
+        public bool IsTwelve
+        {
+            get => _isTwelve.IsCheck;
+            set
+            {
+                _isTwelve.IsCheck = value;
+                Add(_isTwelve);
+            }
+        }
+        public ObservableCollection<Hours> Data { get; set; } = new ObservableCollection<Hours>();
+        /// <summary>
+        /// Unchecking removes the hour, and removing an hour that isn't present does nothing.
+        /// Checking a third hour first unchecks and drops the oldest one at index 0, so Data never
+        /// grows past two.
+        /// </summary>
+        private void Add(Hours value) 
+        { 
+            if (value.IsCheck == false) Data.Remove(value);
+            else
+            {
+                if (Data.Count() == 2) 
+                {
+                    Data[0].IsCheck = false;
+                    Data.RemoveAt(0);
+                }
+                Data.Add(value);
+            }
+        }
+        public string GetDiagnosis()
+        {
+            // Checked hours in ascending order. For example, checking 12 and 1 o'clock gives [12,
+            // 13].
+            List<int> a = Data.Select(x => { return x.Hour; }).OrderBy(x => { return x; }).ToList();
+            // For a single hour: 12 means no shift, 10 to 11 is a small ventral shift, 6 to 9 is a
+            // full ventral shift, and 13 to 17 is a dorsal shift.
+            if (Data.Count() == 1)
+            {
+                int b = Data[0].Hour;
+                if (b == 12) return "не смещен";
+                if (b == 11 || b == 10) return "смещен кпереди (малое вентральное смещение)";
+                if (b == 9 || b == 8 || b == 7 || b == 6) return "смещен кпереди (полное вентральное смещение)";
+                if (b == 14 || b == 15 || b == 16 || b == 17 || b == 13) return "смещен кзади (дорзальное смещение)";
+            }
+            // A pair is matched by its sorted values. For example, 10 and 11 give a small ventral
+            // shift. Pairs that are not listed fall through.
+            if (Data.Count() == 2)
+            {
+                if ((a[0] == 11 && a[1] == 12) || (a[0] == 12 && a[1] == 13)) return "не смещен";
+                if ((a[0] == 9 && a[1] == 10) || (a[0] == 10 && a[1] == 11)) return "смещен кпереди (малое вентральное смещение)";
+                if ((a[0] == 8 && a[1] == 9) || (a[0] == 7 && a[1] == 8) || (a[0] == 6 && a[1] == 7)) return "смещен кпереди (полное вентральное смещение)";
+                if ((a[0] == 13 && a[1] == 14) || (a[0] == 14 && a[1] == 15) || (a[0] == 15 && a[1] == 16) || 
+                    (a[0] == 16 && a[1] == 17) || (a[0] == 17 && a[1] == 6)) return "смещен кзади (дорзальное смещение)";
+            }
+            // Returned when Data is empty or the combination is not listed.
+            return "";
+        }
+        /// <summary>
+        /// Uses the same hour bands as GetDiagnosis but with the wording of the conclusion. Change
+        /// both together.
+        /// </summary>
+        public string GetDiagnosisShort()
+        {
+            List<int> a = Data.Select(x => { return x.Hour; }).OrderBy(x => { return x; }).ToList();
+            if (Data.Count() == 1)
+            {
+                int b = Data[0].Hour;
+                if (b == 12) return "Данных за смещения диска в сагиттальной плоскости не получено";
+                if (b == 11 || b == 10) return "Малое вентральное смещение";
+                if (b == 9 || b == 8 || b == 7 || b == 6) return "Полное вентральное смещение";
+                if (b == 14 || b == 15 || b == 16 || b == 17 || b == 13) return "Дорзальное смещение";
+            }
+            if (Data.Count() == 2)
+            {
+                if ((a[0] == 11 && a[1] == 12) || (a[0] == 12 && a[1] == 13)) return "Данных за смещения диска в сагиттальной плоскости не получено";
+                if ((a[0] == 9 && a[1] == 10) || (a[0] == 10 && a[1] == 11)) return "Малое вентральное смещение";
+                if ((a[0] == 8 && a[1] == 9) || (a[0] == 7 && a[1] == 8) || (a[0] == 6 && a[1] == 7)) return "Полное вентральное смещение";
+                if ((a[0] == 13 && a[1] == 14) || (a[0] == 14 && a[1] == 15) || (a[0] == 15 && a[1] == 16) ||
+                    (a[0] == 16 && a[1] == 17) || (a[0] == 17 && a[1] == 6)) return "Дорзальное смещение";
+            }
+            return "";
+        }
+        /// <summary>
+        /// Hours are joined in ascending order with dashes. For example, 12 and 1 o'clock give
+        /// "12-13". An empty Data gives an empty string.
+        /// </summary>
+        public override string ToString()
+        {
+            return string.Join("-", Data.Select(x => { return x.Hour; }).OrderBy(x => { return x; }).ToList());
+        }
+    }
+}
