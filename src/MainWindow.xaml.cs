@@ -1,3 +1,4 @@
+using MedicalReport.ViewModel;
 using System.Windows;
 
 namespace MedicalReport
@@ -10,6 +11,15 @@ namespace MedicalReport
         public MainWindow()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The clock and coronal boxes write the model directly, and the model clears an hour or a
+        /// flag by itself, so the bindings re-read it and show what was cleared.
+        /// </summary>
+        private void UpdateDiagnostics_Click(object sender, RoutedEventArgs e)
+        {
+            ((MainVM)DataContext).UpdateDiagnostics();
         }
     }
 }
