@@ -30,14 +30,14 @@ namespace MedicalReport.Model
 			bool isFind = true;
             // Long texts are inserted word by word. Each pass puts one word plus the key back in
             // place of the key, and the last word drops the key. For example, "a b c" becomes "a
-            // {k} ", then "a b {k} ", then "a b c".
+            // {k}", then "a b {k}", then "a b c".
             if (replaceWithText.ToString().Length > 100)
             {
                 var texts = replaceWithText.ToString().Split(' ');
                 for (var i = 0; i < texts.Count(); i++)
                 {
                     object text = texts[i];
-                    if (i != texts.Count() - 1) text = texts[i].ToString() + string.Format(" {0} ", findText);
+                    if (i != texts.Count() - 1) text = texts[i].ToString() + string.Format(" {0}", findText);
                     isFind = doc.Selection.Range.Find.Execute(ref findText, ref matchCase, ref matchWholeWord,
                     ref matchWildCards, ref matchSoundsLike, ref matchAllWordForms, ref forward, ref wrap, ref format, ref text,
                     ref replace, ref matchKashida, ref matchDiacritics, ref matchAlefHamza, ref matchControl);
@@ -54,15 +54,15 @@ namespace MedicalReport.Model
         }
         /// <summary>
         /// Saves into a Report folder under the current working directory, creating it if needed.
-        /// The file name is the current time with dots and colons turned into underscores. Two
-        /// saves within the same second get the same name.
+        /// The file name is the current time with dots, slashes and colons turned into underscores.
+        /// Two saves within the same second get the same name.
         /// </summary>
         public string SaveAs(Document doc)
         {
             object missing = Missing.Value;
             if (!Directory.Exists(Directory.GetCurrentDirectory() + "\\Report"))
                 Directory.CreateDirectory(Directory.GetCurrentDirectory() + "\\Report");
-            string fullPathToProject = Directory.GetCurrentDirectory() + "\\Report\\" + DateTime.Now.ToString().Replace('.', '_').Replace(':', '_') + ".docx";
+            string fullPathToProject = Directory.GetCurrentDirectory() + "\\Report\\" + DateTime.Now.ToString().Replace('.', '_').Replace('/', '_').Replace(':', '_') + ".docx";
             object saveAs = fullPathToProject;
             doc.SaveAs2(ref saveAs, ref missing, ref missing, ref missing, ref missing, ref missing
                 , ref missing, ref missing, ref missing, ref missing, ref missing, ref missing

@@ -1,7 +1,6 @@
 using MedicalReport.Model;
 using Microsoft.Office.Interop.Word;
 using System;
-using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -23,9 +22,6 @@ namespace MedicalReport.Tests
 
         public WordDocTests()
         {
-            // The report's file name is the current time; in the program's Russian culture it has
-            // no slashes.
-            CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
             object filepath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample.docx");
             object missing = Missing.Value;
             _document = _word.Documents.Open(ref filepath, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
