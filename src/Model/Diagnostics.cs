@@ -109,13 +109,13 @@ namespace MedicalReport.Model
                 diagnosis += "Ретрузионный тип стояния головки. ";
             }
             // диск
-            if (DiscPosition.RightClock.GetDiagnosisShort() == "Данных за смещения диска в сагиттальной плоскости не получено" && DiscPosition.MouthCloseRight.IsTop)
+            if (DiscPosition.RightClock.GetDiagnosisShort() == "Данных за смещения диска в сагиттальной плоскости не получено" && DiscPosition.MouthCloseRight.IsTop && DiscPosition.MouthOpenRight.IsTop)
             {
                 // An unchanged head (index 0) together with no disc shift collapses into one
                 // summary sentence.
                 if (MorphologyCondyleHeads.Right.SelectedValue == MorphologyCondyleHeads.Right.Data[0])
                 {
-                    diagnosis += "Структурных изменений ВНЧС, данных за смещение диска не получено.";
+                    diagnosis += "Структурных изменений ВНЧС, данных за смещение диска не получено. ";
                 }
                 else{
                 diagnosis += "Данных за смещение диска не получено. ";
@@ -124,7 +124,7 @@ namespace MedicalReport.Model
             else
             {
                 // This branch is reached either when the disc is shifted sagittally or when IsTop
-                // is false.
+                // is false with the mouth closed or open.
                 if (DiscPosition.RightClock.GetDiagnosisShort() != "Данных за смещения диска в сагиттальной плоскости не получено")
                 {
                     // The repositioning suffix depends on the open-mouth choice: index 0 is
@@ -193,11 +193,11 @@ namespace MedicalReport.Model
                 diagnosis += "Ретрузионный тип стояния головки. ";
             }
             // диск
-            if (DiscPosition.LeftClock.GetDiagnosisShort() == "Данных за смещения диска в сагиттальной плоскости не получено" && DiscPosition.MouthCloseLeft.IsTop)
+            if (DiscPosition.LeftClock.GetDiagnosisShort() == "Данных за смещения диска в сагиттальной плоскости не получено" && DiscPosition.MouthCloseLeft.IsTop && DiscPosition.MouthOpenLeft.IsTop)
             {
                 if (MorphologyCondyleHeads.Left.SelectedValue == MorphologyCondyleHeads.Left.Data[0])
                 {
-                    diagnosis += "Структурных изменений ВНЧС, данных за смещение диска не получено.";
+                    diagnosis += "Структурных изменений ВНЧС, данных за смещение диска не получено. ";
                 }
                 else
                 {
