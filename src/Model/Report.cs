@@ -33,10 +33,11 @@ namespace MedicalReport.Model
             // The template is opened in the hidden Word instance and edited in memory. SaveAs
             // writes the result under a new name, and it is then closed unsaved, so the template
             // file keeps its keys.
-            Document doc = wordDoc.Documents.Open(ref filepath, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
-            wordDoc.Visible = false;
+            Document doc = null;
             try
             {
+                doc = wordDoc.Documents.Open(ref filepath, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                wordDoc.Visible = false;
                 // Key numbers do not follow the order of the fields. For example, {47} follows
                 // {5}, and {48} sits inside the right-disc group. Each key must match the template
                 // text exactly, because the search matches whole words.
@@ -131,8 +132,9 @@ namespace MedicalReport.Model
             finally
             {
                 // Runs after a successful return as well as after a failure. It closes the saved
-                // copy without saving again and quits the Word process started above.
-                wordDoc.ActiveDocument.Close(false);
+                // copy, if the template was opened, without saving again and quits the Word process
+                // started above.
+                if (doc != null) wordDoc.ActiveDocument.Close(false);
                 wordDoc.Quit();
             }
         }
