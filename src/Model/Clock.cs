@@ -158,26 +158,26 @@ namespace MedicalReport.Model
         {
             // Checked hours in ascending order. For example, checking 12 and 1 o'clock gives [12,
             // 13].
-            List<int> a = Data.Select(x => { return x.Hour; }).OrderBy(x => { return x; }).ToList();
+            List<int> hours = Data.Select(x => { return x.Hour; }).OrderBy(x => { return x; }).ToList();
             // For a single hour: 12 means no shift, 10 to 11 is a small ventral shift, 6 to 9 is a
             // full ventral shift, and 13 to 17 is a dorsal shift.
             if (Data.Count() == 1)
             {
-                int b = Data[0].Hour;
-                if (b == 12) return "не смещен";
-                if (b == 11 || b == 10) return "смещен кпереди (малое вентральное смещение)";
-                if (b == 9 || b == 8 || b == 7 || b == 6) return "смещен кпереди (полное вентральное смещение)";
-                if (b == 14 || b == 15 || b == 16 || b == 17 || b == 13) return "смещен кзади (дорзальное смещение)";
+                int hour = Data[0].Hour;
+                if (hour == 12) return "не смещен";
+                if (hour == 11 || hour == 10) return "смещен кпереди (малое вентральное смещение)";
+                if (hour == 9 || hour == 8 || hour == 7 || hour == 6) return "смещен кпереди (полное вентральное смещение)";
+                if (hour == 14 || hour == 15 || hour == 16 || hour == 17 || hour == 13) return "смещен кзади (дорзальное смещение)";
             }
             // A pair is matched by its sorted values. For example, 10 and 11 give a small ventral
             // shift. Pairs that are not listed fall through.
             if (Data.Count() == 2)
             {
-                if ((a[0] == 11 && a[1] == 12) || (a[0] == 12 && a[1] == 13)) return "не смещен";
-                if ((a[0] == 9 && a[1] == 10) || (a[0] == 10 && a[1] == 11)) return "смещен кпереди (малое вентральное смещение)";
-                if ((a[0] == 8 && a[1] == 9) || (a[0] == 7 && a[1] == 8) || (a[0] == 6 && a[1] == 7)) return "смещен кпереди (полное вентральное смещение)";
-                if ((a[0] == 13 && a[1] == 14) || (a[0] == 14 && a[1] == 15) || (a[0] == 15 && a[1] == 16) || 
-                    (a[0] == 16 && a[1] == 17) || (a[0] == 6 && a[1] == 17)) return "смещен кзади (дорзальное смещение)";
+                if ((hours[0] == 11 && hours[1] == 12) || (hours[0] == 12 && hours[1] == 13)) return "не смещен";
+                if ((hours[0] == 9 && hours[1] == 10) || (hours[0] == 10 && hours[1] == 11)) return "смещен кпереди (малое вентральное смещение)";
+                if ((hours[0] == 8 && hours[1] == 9) || (hours[0] == 7 && hours[1] == 8) || (hours[0] == 6 && hours[1] == 7)) return "смещен кпереди (полное вентральное смещение)";
+                if ((hours[0] == 13 && hours[1] == 14) || (hours[0] == 14 && hours[1] == 15) || (hours[0] == 15 && hours[1] == 16) || 
+                    (hours[0] == 16 && hours[1] == 17) || (hours[0] == 6 && hours[1] == 17)) return "смещен кзади (дорзальное смещение)";
             }
             // Returned when Data is empty or the combination is not listed.
             return "";
@@ -188,22 +188,22 @@ namespace MedicalReport.Model
         /// </summary>
         public string GetDiagnosisShort()
         {
-            List<int> a = Data.Select(x => { return x.Hour; }).OrderBy(x => { return x; }).ToList();
+            List<int> hours = Data.Select(x => { return x.Hour; }).OrderBy(x => { return x; }).ToList();
             if (Data.Count() == 1)
             {
-                int b = Data[0].Hour;
-                if (b == 12) return "Данных за смещения диска в сагиттальной плоскости не получено";
-                if (b == 11 || b == 10) return "Малое вентральное смещение";
-                if (b == 9 || b == 8 || b == 7 || b == 6) return "Полное вентральное смещение";
-                if (b == 14 || b == 15 || b == 16 || b == 17 || b == 13) return "Дорзальное смещение";
+                int hour = Data[0].Hour;
+                if (hour == 12) return "Данных за смещения диска в сагиттальной плоскости не получено";
+                if (hour == 11 || hour == 10) return "Малое вентральное смещение";
+                if (hour == 9 || hour == 8 || hour == 7 || hour == 6) return "Полное вентральное смещение";
+                if (hour == 14 || hour == 15 || hour == 16 || hour == 17 || hour == 13) return "Дорзальное смещение";
             }
             if (Data.Count() == 2)
             {
-                if ((a[0] == 11 && a[1] == 12) || (a[0] == 12 && a[1] == 13)) return "Данных за смещения диска в сагиттальной плоскости не получено";
-                if ((a[0] == 9 && a[1] == 10) || (a[0] == 10 && a[1] == 11)) return "Малое вентральное смещение";
-                if ((a[0] == 8 && a[1] == 9) || (a[0] == 7 && a[1] == 8) || (a[0] == 6 && a[1] == 7)) return "Полное вентральное смещение";
-                if ((a[0] == 13 && a[1] == 14) || (a[0] == 14 && a[1] == 15) || (a[0] == 15 && a[1] == 16) ||
-                    (a[0] == 16 && a[1] == 17) || (a[0] == 6 && a[1] == 17)) return "Дорзальное смещение";
+                if ((hours[0] == 11 && hours[1] == 12) || (hours[0] == 12 && hours[1] == 13)) return "Данных за смещения диска в сагиттальной плоскости не получено";
+                if ((hours[0] == 9 && hours[1] == 10) || (hours[0] == 10 && hours[1] == 11)) return "Малое вентральное смещение";
+                if ((hours[0] == 8 && hours[1] == 9) || (hours[0] == 7 && hours[1] == 8) || (hours[0] == 6 && hours[1] == 7)) return "Полное вентральное смещение";
+                if ((hours[0] == 13 && hours[1] == 14) || (hours[0] == 14 && hours[1] == 15) || (hours[0] == 15 && hours[1] == 16) ||
+                    (hours[0] == 16 && hours[1] == 17) || (hours[0] == 6 && hours[1] == 17)) return "Дорзальное смещение";
             }
             return "";
         }

@@ -38,22 +38,21 @@ namespace MedicalReport.Model
             }
         }
         /// <summary>
-        /// The messages show that a is the closed-mouth state and b the open-mouth state, with
-        /// IsLeft meaning lateral and IsRight meaning medial. The nine cases cover every
-        /// combination where a single flag is set. An empty string is returned only when no flag is
-        /// set in a or in b.
+        /// IsLeft means lateral and IsRight means medial. The nine cases cover every combination
+        /// where a single flag is set. An empty string is returned only when no flag is set in
+        /// mouthClose or in mouthOpen.
         /// </summary>
-        public string GetDiagnosesCoronal(CoronalPlaneDisk a, CoronalPlaneDisk b)
+        public string GetDiagnosesCoronal(CoronalPlaneDisk mouthClose, CoronalPlaneDisk mouthOpen)
         {
-            if (a.IsLeft && b.IsLeft) return "Латеральное смещение диска в корональной плоскости (без репозиции)";
-            if (a.IsTop && b.IsLeft) return "Латеральное смещение диска в положении открытого рта";
-            if (a.IsRight && b.IsLeft) return "Медиальное смещение диска в положении закрытого рта, латеральное смещение диска в положении открытого рта";
-            if (a.IsLeft && b.IsTop) return "Латеральное смещение диска с репозицией";
-            if (a.IsTop && b.IsTop) return "Данных за смещение диска в корональной плоскости не получено";
-            if (a.IsRight && b.IsTop) return "Медиальное смещение диска с репозицией";
-            if (a.IsLeft && b.IsRight) return "Латеральное смещение диска в положении закрытого рта, медиальное смещение диска в положении открытого рта";
-            if (a.IsTop && b.IsRight) return "Медиальное смещение диска в положении открытого рта";
-            if (a.IsRight && b.IsRight) return "Медиальное смещение диска без репозиции";
+            if (mouthClose.IsLeft && mouthOpen.IsLeft) return "Латеральное смещение диска в корональной плоскости (без репозиции)";
+            if (mouthClose.IsTop && mouthOpen.IsLeft) return "Латеральное смещение диска в положении открытого рта";
+            if (mouthClose.IsRight && mouthOpen.IsLeft) return "Медиальное смещение диска в положении закрытого рта, латеральное смещение диска в положении открытого рта";
+            if (mouthClose.IsLeft && mouthOpen.IsTop) return "Латеральное смещение диска с репозицией";
+            if (mouthClose.IsTop && mouthOpen.IsTop) return "Данных за смещение диска в корональной плоскости не получено";
+            if (mouthClose.IsRight && mouthOpen.IsTop) return "Медиальное смещение диска с репозицией";
+            if (mouthClose.IsLeft && mouthOpen.IsRight) return "Латеральное смещение диска в положении закрытого рта, медиальное смещение диска в положении открытого рта";
+            if (mouthClose.IsTop && mouthOpen.IsRight) return "Медиальное смещение диска в положении открытого рта";
+            if (mouthClose.IsRight && mouthOpen.IsRight) return "Медиальное смещение диска без репозиции";
             return "";
         }
         public CoronalPlaneDisk MouthOpenRight { get; set; } = new();
