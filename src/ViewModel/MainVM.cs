@@ -24,8 +24,8 @@ namespace MedicalReport.ViewModel
         private string _selectMorphologyCondyleHeadsLeft;
         private string _selectMouthOpenDiskRight;
         private string _selectMouthOpenDiskLeft;
-        private string _selectMouthDiskRight;
-        private string _selectMouthDiskLeft;
+        private string _selectMouthOpenRight;
+        private string _selectMouthOpenLeft;
         /// <summary>
         /// Данные обследования
         /// </summary>
@@ -204,10 +204,10 @@ namespace MedicalReport.ViewModel
         /// </summary>
         public string SelectMouthOpenRight
         {
-            get { return _selectMouthDiskRight; }
+            get { return _selectMouthOpenRight; }
             set
             {
-                _selectMouthDiskRight = value;
+                _selectMouthOpenRight = value;
                 if (Diagnostics.DiscPosition.MouthOpenDiskRight.Data.IndexOf(value) == Diagnostics.DiscPosition.MouthOpenDiskRight.Data.Count() - 1)
                 {
                     Diagnostics.DiscPosition.MouthOpenDiskRight.IsLast = true;
@@ -224,10 +224,10 @@ namespace MedicalReport.ViewModel
         }
         public string SelectMouthOpenLeft
         {
-            get { return _selectMouthDiskLeft; }
+            get { return _selectMouthOpenLeft; }
             set
             {
-                _selectMouthDiskLeft = value;
+                _selectMouthOpenLeft = value;
                 if (Diagnostics.DiscPosition.MouthOpenDiskLeft.Data.IndexOf(value) == Diagnostics.DiscPosition.MouthOpenDiskLeft.Data.Count() - 1)
                 {
                     Diagnostics.DiscPosition.MouthOpenDiskLeft.IsLast = true;
