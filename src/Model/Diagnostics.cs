@@ -49,14 +49,14 @@ namespace MedicalReport.Model
             // recapitalised.
             if (GeneralCharacteristics.AtScanLevel != "")
             {
-                diagnosis += $"{GeneralCharacteristics.AtScanLevel.ToString()}. ";
+                diagnosis += $"{GeneralCharacteristics.AtScanLevel}. ";
             }
             // Only the "changed" option (index 1) contributes, and it uses the doctor's AddText.
             // The text is lowercased and then its first letter is raised, so "ОТЁК СВЯЗКИ" becomes
             // "Отёк связки".
             if (GeneralCharacteristics.Ligaments.SelectedValue == GeneralCharacteristics.Ligaments.Data[1])
             {
-                string text = $"{GeneralCharacteristics.Ligaments.AddText.ToString().ToLower()}";
+                string text = GeneralCharacteristics.Ligaments.AddText.ToLower();
                 // Substring needs at least one character. An empty AddText still appends ". ".
                 if (text.Length > 0)
                 {

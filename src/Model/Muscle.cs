@@ -100,7 +100,7 @@ namespace MedicalReport.Model
             }
             else
             {
-                str += $", " + value;
+                str += ", " + value;
             }
         }
     }

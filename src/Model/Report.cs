@@ -45,8 +45,8 @@ namespace MedicalReport.Model
                 FindAndReplace(wordDoc, "{2}", diagnostics.GeneralCharacteristics.Heads.ToString().ToLower());
                 FindAndReplace(wordDoc, "{3}", diagnostics.GeneralCharacteristics.HeadsShape.ToString().ToLower());
                 FindAndReplace(wordDoc, "{4}", diagnostics.GeneralCharacteristics.TemporalBones.ToString().ToLower());
-                FindAndReplace(wordDoc, "{5}", diagnostics.GeneralCharacteristics.HeadConvergencePoint.SelectedValue.ToString().ToLower());
-                FindAndReplace(wordDoc, "{47}", diagnostics.GeneralCharacteristics.WhenOpeningYourMouth.SelectedValue.ToString().ToLower());
+                FindAndReplace(wordDoc, "{5}", diagnostics.GeneralCharacteristics.HeadConvergencePoint.SelectedValue.ToLower());
+                FindAndReplace(wordDoc, "{47}", diagnostics.GeneralCharacteristics.WhenOpeningYourMouth.SelectedValue.ToLower());
                 FindAndReplace(wordDoc, "{6}", diagnostics.GeneralCharacteristics.BonnevilleCornerRight.ToString().ToLower());
                 FindAndReplace(wordDoc, "{7}", diagnostics.GeneralCharacteristics.BonnevilleCornerLeft.ToString().ToLower());
                 FindAndReplace(wordDoc, "{8}", diagnostics.GeneralCharacteristics.AngleSagittalArticularPathRight.ToString().ToLower());
@@ -56,14 +56,14 @@ namespace MedicalReport.Model
                 FindAndReplace(wordDoc, "{12}", diagnostics.GeneralCharacteristics.CraniovertebralJunction.ToString().ToLower());
                 FindAndReplace(wordDoc, "{13}", diagnostics.GeneralCharacteristics.DistanceOdontoidProcessRight.ToString().ToLower());
                 FindAndReplace(wordDoc, "{14}", diagnostics.GeneralCharacteristics.DistanceOdontoidProcessLeft.ToString().ToLower());
-                FindAndReplace(wordDoc, "{15}", "отек " + diagnostics.GeneralCharacteristics.MuscleSwellingCheck.GetLong().ToString().ToLower());
-                FindAndReplace(wordDoc, "{16}", diagnostics.GeneralCharacteristics.Effusion.SelectedValue.ToString().ToLower());
+                FindAndReplace(wordDoc, "{15}", "отек " + diagnostics.GeneralCharacteristics.MuscleSwellingCheck.GetLong().ToLower());
+                FindAndReplace(wordDoc, "{16}", diagnostics.GeneralCharacteristics.Effusion.SelectedValue.ToLower());
                 // When the second ligament option is chosen, the free text follows after ". " with
                 // its first letter raised. For example, "abc" becomes "Abc". Empty text leaves
                 // only the option and ". ".
                 if (diagnostics.GeneralCharacteristics.Ligaments.SelectedValue == diagnostics.GeneralCharacteristics.Ligaments.Data[1])
                 {
-                    string ligamentose = diagnostics.GeneralCharacteristics.Ligaments.AddText.ToString().ToLower();
+                    string ligamentose = diagnostics.GeneralCharacteristics.Ligaments.AddText.ToLower();
                     if(ligamentose.Length > 0)
                         ligamentose = ligamentose.Substring(0, 1).ToUpper() + ligamentose.Substring(1, ligamentose.Length - 1);
                     FindAndReplace(wordDoc, "{17}", diagnostics.GeneralCharacteristics.Ligaments.SelectedValue + ". " + ligamentose);
@@ -85,9 +85,9 @@ namespace MedicalReport.Model
                 FindAndReplace(wordDoc, "{31}", diagnostics.JointSpaceWidth.LeftPlane.Central.ToString().ToLower());
                 FindAndReplace(wordDoc, "{32}", diagnostics.JointSpaceWidth.LeftPlane.External.ToString().ToLower());
                 FindAndReplace(wordDoc, "{33}", diagnostics.DiscPosition.RightClock.GetDiagnosis());
-                FindAndReplace(wordDoc, "{34}", diagnostics.DiscPosition.RightClock.ToString().ToString().ToLower());
-                FindAndReplace(wordDoc, "{35}", diagnostics.DiscPosition.RightPosition.SelectedValue.ToString().ToLower());
-                FindAndReplace(wordDoc, "{36}", diagnostics.DiscPosition.GetDiskHaveRight.ToString().ToLower());
+                FindAndReplace(wordDoc, "{34}", diagnostics.DiscPosition.RightClock.ToString().ToLower());
+                FindAndReplace(wordDoc, "{35}", diagnostics.DiscPosition.RightPosition.SelectedValue.ToLower());
+                FindAndReplace(wordDoc, "{36}", diagnostics.DiscPosition.GetDiskHaveRight.ToLower());
                 FindAndReplace(wordDoc, "{37}", diagnostics.DiscPosition.MouthCloseRight.ToString().ToLower());
                 FindAndReplace(wordDoc, "{48}", diagnostics.DiscPosition.HeadCondylarProcessRight.ToString().ToLower());
                 // When the option text already ends with the phrase, appending it doubles it, and
@@ -95,9 +95,9 @@ namespace MedicalReport.Model
                 FindAndReplace(wordDoc, "{38}", (diagnostics.DiscPosition.MouthOpenDiskRight.ToString().ToLower() + " суставные поверхности").Replace("суставные поверхности суставные поверхности", "суставные поверхности"));
                 FindAndReplace(wordDoc, "{39}", diagnostics.DiscPosition.MouthOpenRight.ToString().ToLower());
                 FindAndReplace(wordDoc, "{40}", diagnostics.DiscPosition.LeftClock.GetDiagnosis());
-                FindAndReplace(wordDoc, "{41}", diagnostics.DiscPosition.LeftClock.ToString().ToString().ToLower());
-                FindAndReplace(wordDoc, "{42}", diagnostics.DiscPosition.LeftPosition.SelectedValue.ToString().ToLower());
-                FindAndReplace(wordDoc, "{43}", diagnostics.DiscPosition.GetDiskHaveLeft.ToString().ToLower());
+                FindAndReplace(wordDoc, "{41}", diagnostics.DiscPosition.LeftClock.ToString().ToLower());
+                FindAndReplace(wordDoc, "{42}", diagnostics.DiscPosition.LeftPosition.SelectedValue.ToLower());
+                FindAndReplace(wordDoc, "{43}", diagnostics.DiscPosition.GetDiskHaveLeft.ToLower());
                 FindAndReplace(wordDoc, "{44}", diagnostics.DiscPosition.MouthCloseLeft.ToString().ToLower());
                 FindAndReplace(wordDoc, "{49}", diagnostics.DiscPosition.HeadCondylarProcessLeft.ToString().ToLower());
                 FindAndReplace(wordDoc, "{45}", diagnostics.DiscPosition.MouthOpenDiskLeft.ToString().ToLower());
@@ -107,13 +107,13 @@ namespace MedicalReport.Model
                 // Otherwise it is replaced with an empty string, so no key is left in the
                 // document.
                 if (diagnostics.GeneralCharacteristics.AtScanLevel != "")
-                    FindAndReplace(wordDoc, "{50}", "\nНа уровне сканирования: " + diagnostics.GeneralCharacteristics.AtScanLevel.ToString().ToLower() + ". ");
+                    FindAndReplace(wordDoc, "{50}", "\nНа уровне сканирования: " + diagnostics.GeneralCharacteristics.AtScanLevel.ToLower() + ". ");
                 else FindAndReplace(wordDoc, "{50}", "");
                 // {54} likewise receives its sentence only when the flag is set.
                 if (diagnostics.GeneralCharacteristics.VolumetricFormations)
                     FindAndReplace(wordDoc, "{54}", "\nОбъемных образований в области мостомозжечковых углов не визуализируется. ");
                 else FindAndReplace(wordDoc, "{54}", "");
-                FindAndReplace(wordDoc, "{54}", diagnostics.GeneralCharacteristics.AtScanLevel.ToString().ToLower());
+                FindAndReplace(wordDoc, "{54}", diagnostics.GeneralCharacteristics.AtScanLevel.ToLower());
                 // Conclusions for the whole study and for the right and left joints.
                 FindAndReplace(wordDoc, "{53}", diagnostics.GetDiagnosis());
                 FindAndReplace(wordDoc, "{51}", diagnostics.GetDiagnosisRight());

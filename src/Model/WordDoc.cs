@@ -37,7 +37,7 @@ namespace MedicalReport.Model
                 for (var i = 0; i < texts.Count(); i++)
                 {
                     object text = texts[i];
-                    if (i != texts.Count() - 1) text = texts[i].ToString() + string.Format(" {0}", findText);
+                    if (i != texts.Count() - 1) text = texts[i] + string.Format(" {0}", findText);
                     isFind = doc.Selection.Range.Find.Execute(ref findText, ref matchCase, ref matchWholeWord,
                     ref matchWildCards, ref matchSoundsLike, ref matchAllWordForms, ref forward, ref wrap, ref format, ref text,
                     ref replace, ref matchKashida, ref matchDiacritics, ref matchAlefHamza, ref matchControl);
