@@ -9,8 +9,8 @@ namespace MedicalReport.Model
     class WordDoc
     {
         /// <summary>
-        /// Replaces the key throughout the active document's selection range. A replace value of 2
-        /// means replace all, and the search wraps to cover the whole text.
+        /// Replaces the key throughout the active document's selection range. All matches are
+        /// replaced, and the search wraps to cover the whole text.
         /// </summary>
         public void FindAndReplace(Microsoft.Office.Interop.Word.Application doc, object findText, object replaceWithText)
         {
@@ -26,7 +26,7 @@ namespace MedicalReport.Model
             object matchAlefHamza = false;
             object matchControl = false;
             object wrap = Microsoft.Office.Interop.Word.WdFindWrap.wdFindContinue;
-            object replace = 2;
+            object replace = Microsoft.Office.Interop.Word.WdReplace.wdReplaceAll;
 			bool isFind = true;
             // Long texts are inserted word by word. Each pass puts one word plus the key back in
             // place of the key, and the last word drops the key. For example, "a b c" becomes "a

@@ -19,6 +19,14 @@ namespace Microsoft.Office.Interop.Word
     }
 
     /// <summary>
+    /// How many matches a search replaces.
+    /// </summary>
+    public enum WdReplace
+    {
+        wdReplaceAll = 2
+    }
+
+    /// <summary>
     /// The Word process: its documents, the active one and the selection in it.
     /// </summary>
     public class Application
