@@ -96,15 +96,15 @@ namespace MedicalReport.Model
                 diagnosis += "Артроз 2 стадии по Kellgren. ";
             }
             // ширина суставной щели справа
-            if (JointSpaceWidth.Right.UpperRight < 3.5 && JointSpaceWidth.Right.RetrocondylarRight < 2)
+            if (JointSpaceWidth.Right.Upper < 3.5 && JointSpaceWidth.Right.Retrocondylar < 2)
             {
                 diagnosis += "Ресуртрузионный тип стояния головки. ";
             }
-            else if (JointSpaceWidth.Right.UpperRight < 3.5)
+            else if (JointSpaceWidth.Right.Upper < 3.5)
             {
                 diagnosis += "Суртрузионный тип стояния головки. ";
             }
-            else if (JointSpaceWidth.Right.RetrocondylarRight < 2)
+            else if (JointSpaceWidth.Right.Retrocondylar < 2)
             {
                 diagnosis += "Ретрузионный тип стояния головки. ";
             }
@@ -168,7 +168,7 @@ namespace MedicalReport.Model
         public string GetDiagnosisLeft()
         {
             // Mirror of GetDiagnosisRight using the left-side instances; keep the two methods in
-            // step. JointSpace members are named "...Right" on both sides.
+            // step.
             string diagnosis = "";
             // морфология головки нижней челюсти
             if (MorphologyCondyleHeads.Left.SelectedValue == MorphologyCondyleHeads.Left.Data[1])
@@ -180,15 +180,15 @@ namespace MedicalReport.Model
                 diagnosis += "Артроз 2 стадии по Kellgren. ";
             }
             // ширина суставной щели лево
-            if (JointSpaceWidth.Left.UpperRight < 3.5 && JointSpaceWidth.Left.RetrocondylarRight < 2)
+            if (JointSpaceWidth.Left.Upper < 3.5 && JointSpaceWidth.Left.Retrocondylar < 2)
             {
                 diagnosis += "Ресуртрузионный тип стояния головки. ";
             }
-            else if (JointSpaceWidth.Left.UpperRight < 3.5)
+            else if (JointSpaceWidth.Left.Upper < 3.5)
             {
                 diagnosis += "Суртрузионный тип стояния головки. ";
             }
-            else if (JointSpaceWidth.Left.RetrocondylarRight < 2)
+            else if (JointSpaceWidth.Left.Retrocondylar < 2)
             {
                 diagnosis += "Ретрузионный тип стояния головки. ";
             }

@@ -21,24 +21,23 @@ namespace MedicalReport.Model
     }
 
     /// <summary>
-    /// Used for both joints despite the "Right" suffix on its members. The defaults of 3.5 and 2.0
-    /// equal the strict limits in Diagnostics, so an untouched joint gets no head-position
-    /// sentence.
+    /// Used for both joints. The defaults of 3.5 and 2.0 equal the strict limits in Diagnostics,
+    /// so an untouched joint gets no head-position sentence.
     /// </summary>
     public class JointSpace
     {
         /// <summary>
-        /// Верхняя точка - право
+        /// Верхняя точка
         /// </summary>
-        public double UpperRight { get; set; } = 3.5;
+        public double Upper { get; set; } = 3.5;
         /// <summary>
-        /// Передняя точка - право
+        /// Передняя точка
         /// </summary>
-        public double FrontRight { get; set; } = 2.5;
+        public double Front { get; set; } = 2.5;
         /// <summary>
-        /// Ретрокондилярная точка - право
+        /// Ретрокондилярная точка
         /// </summary>
-        public double RetrocondylarRight { get; set; } = 2.0;
+        public double Retrocondylar { get; set; } = 2.0;
     }
 
     public class CoronalPlane
