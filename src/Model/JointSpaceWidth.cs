@@ -53,6 +53,6 @@ namespace MedicalReport.Model
         /// <summary>
         /// Внутрення часть
         /// </summary>
-        public double Domestic { get; set; } = 2.5;
+        public double Internal { get; set; } = 2.5;
     }
 }

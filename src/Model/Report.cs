@@ -77,11 +77,11 @@ namespace MedicalReport.Model
                 FindAndReplace(wordDoc, "{23}", diagnostics.JointSpaceWidth.Right.Retrocondylar.ToString().ToLower());
                 FindAndReplace(wordDoc, "{24}", diagnostics.JointSpaceWidth.RightPlane.External.ToString().ToLower());
                 FindAndReplace(wordDoc, "{25}", diagnostics.JointSpaceWidth.RightPlane.Central.ToString().ToLower());
-                FindAndReplace(wordDoc, "{26}", diagnostics.JointSpaceWidth.RightPlane.Domestic.ToString().ToLower());
+                FindAndReplace(wordDoc, "{26}", diagnostics.JointSpaceWidth.RightPlane.Internal.ToString().ToLower());
                 FindAndReplace(wordDoc, "{27}", diagnostics.JointSpaceWidth.Left.Upper.ToString().ToLower());
                 FindAndReplace(wordDoc, "{28}", diagnostics.JointSpaceWidth.Left.Front.ToString().ToLower());
                 FindAndReplace(wordDoc, "{29}", diagnostics.JointSpaceWidth.Left.Retrocondylar.ToString().ToLower());
-                FindAndReplace(wordDoc, "{30}", diagnostics.JointSpaceWidth.LeftPlane.Domestic.ToString().ToLower());
+                FindAndReplace(wordDoc, "{30}", diagnostics.JointSpaceWidth.LeftPlane.Internal.ToString().ToLower());
                 FindAndReplace(wordDoc, "{31}", diagnostics.JointSpaceWidth.LeftPlane.Central.ToString().ToLower());
                 FindAndReplace(wordDoc, "{32}", diagnostics.JointSpaceWidth.LeftPlane.External.ToString().ToLower());
                 FindAndReplace(wordDoc, "{33}", diagnostics.DiscPosition.RightClock.GetDiagnosis());
